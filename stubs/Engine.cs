@@ -23,10 +23,7 @@ namespace UnityEngine
 		// A fresh player: no objects, no saves, the clock at zero.
 		public static void Start (int width, int height)
 		{
-			foreach (GameObject go in objects) {
-				go.destroyed = true;
-			}
-			objects.Clear ();
+			DestroyObjects (true);
 			routines.Clear ();
 			PlayerPrefs.saved.Clear ();
 			now = 0;
@@ -102,15 +99,20 @@ namespace UnityEngine
 			return objects.ToList ().SelectMany (go => go.GetComponents<MonoBehaviour> ()).Where (IsRunning).ToList ();
 		}
 
-		static void Load ()
+		static void DestroyObjects (bool keptToo)
 		{
-			string name = levelToLoad;
-			levelToLoad = null;
-			foreach (GameObject go in objects.Where (go => !go.kept).ToList ()) {
+			foreach (GameObject go in objects.Where (go => keptToo || !go.kept).ToList ()) {
 				go.destroyed = true;
 				go.components.ForEach (c => c.destroyed = true);
 				objects.Remove (go);
 			}
+		}
+
+		static void Load ()
+		{
+			string name = levelToLoad;
+			levelToLoad = null;
+			DestroyObjects (false);
 			Application.loadedLevelName = name;
 			Console.WriteLine ("Loaded scene " + name);
 			building = true;

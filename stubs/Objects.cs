@@ -224,7 +224,7 @@ namespace UnityEngine
 				method = methods [key] = key.Item1.GetMethod (methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			}
 			if (method != null) {
-				method.Invoke (this, BindingFlags.DoNotWrapExceptions, null, method.GetParameters ().Length == 0 ? null : args, null);
+				method.Invoke (this, BindingFlags.DoNotWrapExceptions, null, args, null);
 			}
 		}
 	}

@@ -92,7 +92,7 @@ namespace UnityEngine
 						continue;
 					}
 				}
-				if (d <= nearest && !(hit.collider && d == nearest)) {
+				if (hit.collider ? d < nearest : d <= nearest) {
 					nearest = d;
 					hit.collider = collider;
 				}

@@ -84,8 +84,7 @@ public class LevelTests : Player
 		Game.Wait (2.1f);
 		Assert.Equal (-1.9, At ("PlayBtn").y, 3);
 		ToTrainPage ("level2");
-		Game.Click ("Play_Upgrade");
-		Game.Wait (0.04f);
+		Play ();
 		Assert.Equal ("LEVEL2", Application.loadedLevelName);
 		Complete ();
 		Game.Click ("NextBtn");
@@ -131,8 +130,7 @@ public class LevelTests : Player
 	{
 		Game.Start (1920, 1080);
 		ToTrainPage ();
-		Game.Click ("Play_Upgrade");
-		Game.Wait (0.04f);
+		Play ();
 		Complete ();
 		Assert.Equal (new Rect (0, 0, 384, 192), Get ("RetryBtn").guiTexture.pixelInset);
 	}

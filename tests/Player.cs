@@ -54,12 +54,18 @@ public abstract class Player
 		Game.Wait (2.5f);
 	}
 
+	// Play_Upgrade, then the frames that load Loading and the level and start the level.
+	protected static void Play ()
+	{
+		Game.Click ("Play_Upgrade");
+		Game.Wait (0.04f);
+	}
+
 	protected static void PlayLevel1 ()
 	{
 		Game.Start ();
 		ToTrainPage ();
-		Game.Click ("Play_Upgrade");
-		Game.Wait (0.04f);
+		Play ();
 	}
 
 	protected static void Complete ()

@@ -30,8 +30,7 @@ public class RuleTests : Player
 		Game.Start ();
 		PlayerPrefs.SetInt (gameEnum.LevelsUnlocked, 3);
 		ToTrainPage ();
-		Game.Click ("Play_Upgrade");
-		Game.Wait (0.04f);
+		Play ();
 		Complete ();
 		Assert.Equal (3, PlayerPrefs.GetInt (gameEnum.LevelsUnlocked));
 	}
@@ -105,8 +104,7 @@ public class RuleTests : Player
 		}
 		Game.Click ("level10");
 		Game.Wait (2.5f);
-		Game.Click ("Play_Upgrade");
-		Game.Wait (0.04f);
+		Play ();
 		Complete ();
 		Game.Click ("NextBtn");
 		Game.Wait (2.1f);
