@@ -21,8 +21,10 @@ public class Camcheck : MonoBehaviour
 		{  
 		
 				if (col.gameObject.tag == "Camtrigger") {
-						// Saved so the view in use before the trigger is restored after the hold.
-						camvalue = camfollow.camview;
+						// Saved outside a hold only, so the view in use before the first trigger is restored
+						// after the hold.
+						if (!iscamcheck)
+								camvalue = camfollow.camview;
 						StartCoroutine (waitforcam ());
 				
 				}

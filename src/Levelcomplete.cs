@@ -112,7 +112,8 @@ public class Levelcomplete : MonoBehaviour {
 					Application.LoadLevel("MenuPage");
 				}
 				if(hit.collider.gameObject.name=="MoreGamesBtn"){
-					PromiseAdsManager.Instance.ShowMoreGamesNew();
+					if(PromiseAdsManager.Instance)
+						PromiseAdsManager.Instance.ShowMoreGamesNew();
 					print("more games");
 				}
 

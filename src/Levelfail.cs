@@ -39,7 +39,8 @@ public class Levelfail : MonoBehaviour {
 			iTween.MoveTo(lfretry.gameObject,iTween.Hash("y",0.34,"time",0.1f,"delay",0.17,"easetype","easeOutExpo"));
 			iTween.MoveTo(lftitle.gameObject,iTween.Hash("x",0.37,"time",0.1f,"delay",0.17,"easetype","easeOutExpo"));
 			iTween.FadeTo(GameObject.Find("Bg"),iTween.Hash("alpha",0.5,"time",0.1f,"delay",0.12,"easetype","easeOutExpo"));
-			PromiseAdsManager.Instance.ShowAd(GameState.LEVEL_FAIL);
+			if(PromiseAdsManager.Instance)
+				PromiseAdsManager.Instance.ShowAd(GameState.LEVEL_FAIL);
 			Invoke("delayrunaction",0.2f);
 		}
 	}
@@ -62,7 +63,8 @@ public class Levelfail : MonoBehaviour {
 		}
 		if(GameObject.Find("Moregames").guiTexture.GetScreenRect().Contains(pos)){
 			print("more gamnesss");
-			PromiseAdsManager.Instance.ShowMoreGamesNew();
+			if(PromiseAdsManager.Instance)
+				PromiseAdsManager.Instance.ShowMoreGamesNew();
 		}
 		if(GameObject.Find("Restart").guiTexture.GetScreenRect().Contains(pos)){
 			print("replay clicked");

@@ -95,8 +95,8 @@ public class MenuPage : MonoBehaviour {
 		Trainnumber = 1;
 		// Default save values must exist before any screen reads them.
 		Initiateplayerpref ();
-		// The ad manager may be absent in this scene, so the call is guarded here. The more-games
-		// handlers in Update have no such check.
+		// The ad manager may be absent in this scene, so the call is guarded here, as are the
+		// more-games handlers in Update.
 		if (PromiseAdsManager.Instance) {
 			PromiseAdsManager.Instance.ShowAd (GameState.MENU);
 		}
@@ -434,17 +434,20 @@ public class MenuPage : MonoBehaviour {
 				
 				if (hit.collider.gameObject.name == "MoregamesBtn") {
 					print ("more games...........");
-					PromiseAdsManager.Instance.ShowMoreGamesNew ();
+					if (PromiseAdsManager.Instance)
+						PromiseAdsManager.Instance.ShowMoreGamesNew ();
 				}
 				
 				if (hit.collider.gameObject.name == "More_store") {
 					print ("more games...........");
-					PromiseAdsManager.Instance.ShowMoreGamesNew ();
+					if (PromiseAdsManager.Instance)
+						PromiseAdsManager.Instance.ShowMoreGamesNew ();
 				}
 				
 				if (hit.collider.gameObject.name == "More_Selectlevel") {
 					print ("more games...........");
-					PromiseAdsManager.Instance.ShowMoreGamesNew ();
+					if (PromiseAdsManager.Instance)
+						PromiseAdsManager.Instance.ShowMoreGamesNew ();
 				}
 				
 				// Level buttons are named "level1" to "level10", and a tap counts only when i is
@@ -525,11 +528,13 @@ public class MenuPage : MonoBehaviour {
 				}
 				
 				if (hit.collider.gameObject.name == "More_Upgrade") {
-					PromiseAdsManager.Instance.ShowMoreGamesNew ();
+					if (PromiseAdsManager.Instance)
+						PromiseAdsManager.Instance.ShowMoreGamesNew ();
 					print ("more games");
 				}
 				if (hit.collider.gameObject.name == "moreGames_store") {
-					PromiseAdsManager.Instance.ShowMoreGamesNew ();
+					if (PromiseAdsManager.Instance)
+						PromiseAdsManager.Instance.ShowMoreGamesNew ();
 					print ("more games in store");
 				}
 				
@@ -750,6 +755,7 @@ public class MenuPage : MonoBehaviour {
 							buy_upgrade.SetActive (true);
 							cost4_train.SetActive (true);
 						} else {
+							next_upgrade.SetActive (true);
 							TrainsVisibles ();
 							iTween.FadeTo (train_4.gameObject, iTween.Hash ("alpha", 1, "time", 0.5f, "delay", 0.1f));	
 							play_upgrade.SetActive (true);	

@@ -38,6 +38,11 @@ public class LevelTests : Player
 		Assert.Equal (view, camfollow.camview);
 		Assert.Equal (0, camfollow.angle);
 		Assert.False (Camcheck.iscamcheck);
+		Game.Enter ("Camtrigger");
+		Game.Wait (1);
+		Game.Enter ("Camtrigger");
+		Game.Wait (6);
+		Assert.Equal (view, camfollow.camview);
 		Game.Enter ("Subwayenter");
 		Assert.True (Camcheck.issubway);
 		Game.Enter ("Subwayexit");

@@ -99,6 +99,7 @@ public class MenuTests : Player
 	{
 		Game.Start ();
 		PlayerPrefs.SetString (gameEnum.Train3unlocked, "true");
+		PlayerPrefs.SetString (gameEnum.Train4unlocked, "true");
 		ToTrainPage ();
 		Game.Click ("Next_Upgrade");
 		Game.Wait (0.7f);
@@ -113,8 +114,13 @@ public class MenuTests : Player
 		Assert.Equal (0, Alpha ("lock2_train"), 3);
 		Assert.False (Get ("Buy_Upgrade").activeSelf);
 		Assert.True (Get ("Play_Upgrade").activeSelf);
+		Game.Click ("Next_Upgrade");
+		Game.Click ("Next_Upgrade");
+		Assert.False (Get ("Next_Upgrade").activeSelf);
 		Game.Click ("Prew_Upgrade");
-		Game.Click ("Prew_Upgrade");
+		Assert.True (Get ("Next_Upgrade").activeSelf);
+		for (int i = 0; i < 3; i++)
+			Game.Click ("Prew_Upgrade");
 		Assert.Equal (1, MenuPage.Trainnumber);
 		Assert.False (Get ("Prew_Upgrade").activeSelf);
 	}
