@@ -11,17 +11,17 @@ class Guitexscale: MonoBehaviour{
 			//methods
 		private static void xfun(float buttonwidth,float buttonheight){
 				
-			   xval = (float)buttonwidth/(float)buttonheight;
+			   xval = buttonwidth/buttonheight;
 
 		}
 		private static void xdashfun(float buttonwidth,float pageres,float minscreen){
-				xdashval = (float)buttonwidth*(float)minscreen/(float)pageres;
+				xdashval = buttonwidth*minscreen/pageres;
 		}
 		private static void ydashfun(float minscreen,float xdashval){
-				ydashval = (float)minscreen/(float)xdashval;
+				ydashval = minscreen/xdashval;
 		}
 		private static void zfun(){
-				zval = (float)xval *(float)ydashval;
+				zval = xval*ydashval;
 		}	
         /// <summary>
         /// Order matters: ydash needs xdash, and z needs x and ydash. For 256x128 at 1280, 720: x
