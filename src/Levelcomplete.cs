@@ -45,9 +45,7 @@ public class Levelcomplete : MonoBehaviour {
 			
 			foreach(Transform child in Levelgroup){
 				Rect rect = child.guiTexture.pixelInset;
-				float width = rect.width;
-				rect = child.guiTexture.pixelInset;
-				Guitexscale.buttoncalculations(width,rect.height,1280,720);
+				Guitexscale.buttoncalculations(rect.width,rect.height,1280,720);
 				// Rebuilt from the 1280-wide layout with the aspect ratio kept: a 256x128 image
 				// becomes 384x192 on a 1920-wide screen.
 				child.guiTexture.pixelInset= new Rect(0,0,Screen.width/Guitexscale.ydashval,Screen.width/Guitexscale.zval);

@@ -24,9 +24,7 @@ public class Levelfail : MonoBehaviour {
 			GameObject.Find("Basetexture").transform.position=new Vector3(10,0,0);
 			foreach(Transform child in transform){
 				Rect rect = child.guiTexture.pixelInset;
-				float width = rect.width;
-				rect = child.guiTexture.pixelInset;
-				Guitexscale.buttoncalculations(width,rect.height,1280,720);
+				Guitexscale.buttoncalculations(rect.width,rect.height,1280,720);
 				child.guiTexture.pixelInset= new Rect(0,0,Screen.width/Guitexscale.ydashval,Screen.width/Guitexscale.zval);
 			}
 			// Stretched over the whole screen, then faded to half alpha so the scene still shows
