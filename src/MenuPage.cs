@@ -106,12 +106,12 @@ public class MenuPage : MonoBehaviour {
 		iTween.ScaleFrom (menubg.gameObject, iTween.Hash ("x", 0f, "y", 0, "time", 0.9f, "delay", 0.00001f));
 		// buttoncalculations must run before Guitexscale.ydashval and zval are read. Its reference
 		// resolution is 1280x720.
-		Guitexscale.buttoncalculations (left.guiTexture.pixelInset.width, left.guiTexture.pixelInset.height, 1280f, 720f);
+		Guitexscale.buttoncalculations (left.pixelInset.width, left.pixelInset.height, 1280f, 720f);
 		// An x of Screen.width puts left entirely off screen to the right. The right texture
 		// mirrors this at -Screen.width.
-		left.guiTexture.pixelInset=new Rect (Screen.width * (1), 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
-		Guitexscale.buttoncalculations (right.guiTexture.pixelInset.width, right.guiTexture.pixelInset.height, 1280f, 720f);
-		right.guiTexture.pixelInset=new Rect (Screen.width * (-1), 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
+		left.pixelInset=new Rect (Screen.width, 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
+		Guitexscale.buttoncalculations (right.pixelInset.width, right.pixelInset.height, 1280f, 720f);
+		right.pixelInset=new Rect (-Screen.width, 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
 		// islevelcomplete is static, so it survives scene loads. When it is true, the menu opens
 		// straight on level select instead of the main menu.
 		if (islevelcomplete == false) {
@@ -224,11 +224,11 @@ public class MenuPage : MonoBehaviour {
 
 			if (i < PlayerPrefs.GetInt (gameEnum.LevelsUnlocked)) {
 				print ("falos ...");
-				AllLevels [i].transform.gameObject.GetComponent<SpriteRenderer> ().enabled = false;
+				AllLevels [i].GetComponent<SpriteRenderer> ().enabled = false;
 				AllLevels [i].transform.parent.gameObject.GetComponent<BoxCollider> ().enabled = false;
 			} else {
 				print ("truee ...");
-				AllLevels [i].transform.gameObject.GetComponent<SpriteRenderer> ().enabled = true;
+				AllLevels [i].GetComponent<SpriteRenderer> ().enabled = true;
 				AllLevels [i].transform.parent.gameObject.GetComponent<BoxCollider> ().enabled = true;
 			}
 		}
