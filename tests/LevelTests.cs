@@ -1,11 +1,11 @@
 using UnityEngine;
 using Xunit;
 
-// One test a job of the level scenes, L1 to L6, and of the GUI scaling, G1.
+// One test a job of the level scenes, and of the GUI scaling.
 public class LevelTests : Player
 {
 	[Fact]
-	public void L1_IntroVisitsTheCampointsThenHandsOverToCamfollow ()
+	public void IntroVisitsTheCampointsThenHandsOverToCamfollow ()
 	{
 		PlayLevel1 ();
 		Transform camera = Get ("Main Camera").transform;
@@ -23,7 +23,7 @@ public class LevelTests : Player
 	}
 
 	[Fact]
-	public void L2_TriggersHoldTheCameraViewAndSetTheTrackFlagsUntilTheNextLoad ()
+	public void TriggersHoldTheCameraViewAndSetTheTrackFlagsUntilTheNextLoad ()
 	{
 		PlayLevel1 ();
 		int view = camfollow.camview;
@@ -52,13 +52,13 @@ public class LevelTests : Player
 		Assert.True (Camcheck.isnearfinish);
 		Complete ();
 		Game.Click ("RetryBtn");
-		Game.Wait (0.02f);
+		Game.Wait (Engine.FrameTime);
 		Assert.False (Camcheck.isnearfinish);
 		Assert.False (Camcheck.issubway);
 	}
 
 	[Fact]
-	public void L3_ReachingTheTargetInTimeShowsTheLevelCompleteScreen ()
+	public void ReachingTheTargetInTimeShowsTheLevelCompleteScreen ()
 	{
 		PlayLevel1 ();
 		Assert.False (Get ("Levelcomplete").activeSelf);
@@ -75,7 +75,7 @@ public class LevelTests : Player
 	}
 
 	[Fact]
-	public void L4_LevelCompleteButtons ()
+	public void LevelCompleteButtons ()
 	{
 		PlayLevel1 ();
 		Complete ();
@@ -83,7 +83,7 @@ public class LevelTests : Player
 		Assert.Equal (1, Printed ("Ad requested: more games"));
 		Game.Click ("RetryBtn");
 		Assert.Equal (2, Printed ("Loaded scene LEVEL1"));
-		Game.Wait (0.02f);
+		Game.Wait (Engine.FrameTime);
 		Complete ();
 		Game.Click ("HomeBtn");
 		Game.Wait (2.1f);
@@ -100,7 +100,7 @@ public class LevelTests : Player
 	}
 
 	[Fact]
-	public void L5_RunningOutOfTimeShowsTheLevelFailScreen ()
+	public void RunningOutOfTimeShowsTheLevelFailScreen ()
 	{
 		PlayLevel1 ();
 		Game.Wait (59.5f);
@@ -117,7 +117,7 @@ public class LevelTests : Player
 	}
 
 	[Fact]
-	public void L6_LevelFailButtons ()
+	public void LevelFailButtons ()
 	{
 		PlayLevel1 ();
 		Game.Wait (60.5f);
@@ -131,7 +131,7 @@ public class LevelTests : Player
 	}
 
 	[Fact]
-	public void G1_ButtonsKeepTheirShareOfTheScreenWidth ()
+	public void ButtonsKeepTheirShareOfTheScreenWidth ()
 	{
 		Game.Start (1920, 1080);
 		ToTrainPage ();

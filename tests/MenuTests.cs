@@ -1,11 +1,11 @@
 using UnityEngine;
 using Xunit;
 
-// One test a job of the main menu scene, M1 to M10.
+// One test a job of the main menu scene.
 public class MenuTests : Player
 {
 	[Fact]
-	public void M1_MenuOpensWithSaveDefaultsAdAndScaledSides ()
+	public void MenuOpensWithSaveDefaultsAdAndScaledSides ()
 	{
 		Game.Start ();
 		Assert.Equal (1, PlayerPrefs.GetInt (gameEnum.LevelsUnlocked));
@@ -23,7 +23,7 @@ public class MenuTests : Player
 	}
 
 	[Fact]
-	public void M2_SettingsComeInAndGoBack ()
+	public void SettingsComeInAndGoBack ()
 	{
 		Game.Start ();
 		Game.Wait (2.1f);
@@ -40,7 +40,7 @@ public class MenuTests : Player
 	}
 
 	[Fact]
-	public void M3_StoreOpensFromMenuAndTrainPageAndHomeReloadsTheMenu ()
+	public void StoreOpensFromMenuAndTrainPageAndHomeReloadsTheMenu ()
 	{
 		Game.Start ();
 		Game.Wait (2.1f);
@@ -59,7 +59,7 @@ public class MenuTests : Player
 	}
 
 	[Fact]
-	public void M4_LevelSelectShowsLocksPagesTheStripAndGoesHome ()
+	public void LevelSelectShowsLocksPagesTheStripAndGoesHome ()
 	{
 		Game.Start ();
 		ToLevelSelect ();
@@ -83,7 +83,7 @@ public class MenuTests : Player
 	}
 
 	[Fact]
-	public void M5_PickingALevelOpensTheTrainPageWithTheSavedMoney ()
+	public void PickingALevelOpensTheTrainPageWithTheSavedMoney ()
 	{
 		Game.Start ();
 		PlayerPrefs.SetInt (gameEnum.Money, 700);
@@ -95,7 +95,7 @@ public class MenuTests : Player
 	}
 
 	[Fact]
-	public void M6_BrowsingTrainsShowsLocksOrOwnedTrains ()
+	public void BrowsingTrainsShowsLocksOrOwnedTrains ()
 	{
 		Game.Start ();
 		PlayerPrefs.SetString (gameEnum.Train3unlocked, "true");
@@ -126,7 +126,7 @@ public class MenuTests : Player
 	}
 
 	[Fact]
-	public void M7_BuyingATrainTakesItsCostAndShowsIt ()
+	public void BuyingATrainTakesItsCostAndShowsIt ()
 	{
 		Game.Start ();
 		PlayerPrefs.SetInt (gameEnum.Money, 30000);
@@ -143,7 +143,7 @@ public class MenuTests : Player
 	}
 
 	[Fact]
-	public void M8_PlayLoadsTheLevelThroughTheLoadingScene ()
+	public void PlayLoadsTheLevelThroughTheLoadingScene ()
 	{
 		PlayLevel1 ();
 		Assert.Equal ("LEVEL1", loading.levelname);
@@ -152,7 +152,7 @@ public class MenuTests : Player
 	}
 
 	[Fact]
-	public void M9_EachMoreGamesButtonAsksTheAdManager ()
+	public void EachMoreGamesButtonAsksTheAdManager ()
 	{
 		Game.Start ();
 		Game.Wait (2.6f);
@@ -172,7 +172,7 @@ public class MenuTests : Player
 	}
 
 	[Fact]
-	public void M10_HomeOnTheTrainPageReloadsTheMainMenu ()
+	public void HomeOnTheTrainPageReloadsTheMainMenu ()
 	{
 		// As after a finished level: the menu opens on level select.
 		MenuPage.islevelcomplete = true;

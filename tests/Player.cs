@@ -58,7 +58,7 @@ public abstract class Player
 	protected static void Play ()
 	{
 		Game.Click ("Play_Upgrade");
-		Game.Wait (0.04f);
+		Game.Wait (2 * Engine.FrameTime);
 	}
 
 	protected static void PlayLevel1 ()
